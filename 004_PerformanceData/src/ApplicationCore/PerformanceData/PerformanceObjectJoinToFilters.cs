@@ -1,0 +1,7 @@
+using System.Collections.ObjectModel;
+
+namespace RALMEDEX.Common.PerformanceData
+{
+    public class PerformanceObjectJoinToFilters : Collection<PerformanceObjectJoinToFilter>
+    { }
+}

@@ -1,0 +1,10 @@
+using System.Collections.ObjectModel;
+
+namespace RALMEDEX.Common.PerformanceData
+{
+    public class PerformanceObjectSamples : Collection<PerformanceObjectSample>
+    {
+        public PerformanceObjectSamples()
+        { }
+    }
+}
