@@ -211,19 +211,19 @@ namespace RALMEDEX.Common.DataAccess.Services
                     counterFilter += SQLIdentifierTransformer.TransformToSQLCompliant(performanceCounterTestFilter.CounterName);
                     switch (performanceCounterTestFilter.Type)
                     {
-                        case PerformanceCounterThresholdTestType.EqualTo:
+                        case PerformanceCounterThresholdTestType.EQ:
                             counterFilter += " = ";
                             break;
-                        case PerformanceCounterThresholdTestType.GreaterThan:
+                        case PerformanceCounterThresholdTestType.GT:
                             counterFilter += " > ";
                             break;
-                        case PerformanceCounterThresholdTestType.GreaterThanEqualTo:
+                        case PerformanceCounterThresholdTestType.GTE:
                             counterFilter += " >= ";
                             break;
-                        case PerformanceCounterThresholdTestType.LessThan:
+                        case PerformanceCounterThresholdTestType.LT:
                             counterFilter += " < ";
                             break;
-                        case PerformanceCounterThresholdTestType.LessThanEqualTo:
+                        case PerformanceCounterThresholdTestType.LTE:
                             counterFilter += " <= ";
                             break;
                     }
