@@ -14,9 +14,7 @@ namespace PDB.Tests
         public static readonly DateTime T1 = new DateTime(2026, 1, 1, 10, 0, 0);
 
         // A small PDB: HOSTA with Process (instanced, svchost twice), Thread and Memory; HOSTB with Memory.
-        internal static void MakePdb(string catalog)
-        {
-            string sql = @"
+        private const string Pdb = @"
 CREATE TABLE ""HOSTA@Process"" (TimeStamp DATETIME, Instance TEXT, PCT_Processor_Time REAL, ID_Process REAL);
 CREATE TABLE ""HOSTA@Thread"" (TimeStamp DATETIME, Instance TEXT, ID_Process REAL);
 CREATE TABLE ""HOSTA@Memory"" (TimeStamp DATETIME, Available_Bytes REAL);
@@ -28,6 +26,9 @@ INSERT INTO ""HOSTA@Process"" VALUES
 INSERT INTO ""HOSTA@Thread"" VALUES ('2026-01-01 10:00:00', 'a/0', 1), ('2026-01-01 10:05:00', 'a/0', 1);
 INSERT INTO ""HOSTA@Memory"" VALUES ('2026-01-01 10:00:00', 1000);
 INSERT INTO ""HOSTB@Memory"" VALUES ('2026-01-01 10:00:00', 2000);";
+
+        internal static void MakePdb(string catalog, string sql)
+        {
             System.IO.File.Delete(catalog + ".sqlite");
             ProcessStartInfo info = new ProcessStartInfo("sqlite3", catalog + ".sqlite");
             info.UseShellExecute = false;
@@ -42,7 +43,7 @@ INSERT INTO ""HOSTB@Memory"" VALUES ('2026-01-01 10:00:00', 2000);";
 
         public ServiceTests()
         {
-            MakePdb("ServiceTest");
+            MakePdb("ServiceTest", Pdb);
         }
 
         private static PerformanceDataRequest ProcessRequest(params string[] counters)

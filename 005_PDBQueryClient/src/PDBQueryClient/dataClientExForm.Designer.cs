@@ -475,6 +475,7 @@ namespace RALMEDEX.Common.DataAccess.Services.Example
             this.btnUseCurrentEndTime.TabIndex = 37;
             this.btnUseCurrentEndTime.Text = "Use Current";
             this.btnUseCurrentEndTime.UseVisualStyleBackColor = true;
+            this.btnUseCurrentEndTime.Click += new System.EventHandler(this.btnUseCurrentEndTime_Click);
             // 
             // gbDuration
             // 

@@ -195,7 +195,7 @@ namespace RALMEDEX.Common.DataAccess.Services.Example
                     DataChart.Titles[i].Text = "";
                 }
 
-                List<PerformanceData> data = service.GetPerformanceData(request);
+                List<RALMEDEX.Common.PerformanceData.PerformanceData> data = service.GetPerformanceData(request);
 
                 if (data != null && data.Count > 0)
                 {
@@ -349,26 +349,26 @@ namespace RALMEDEX.Common.DataAccess.Services.Example
 
         private void setupCounterFilters(PerformanceObject Object, PerformanceCounter Counter, PerformanceDataRequest request)
         {
-            PerformanceCounterThresholdTestType tType = PerformanceCounterThresholdTestType.GreaterThanThreshold;
+            PerformanceCounterThresholdTestType tType = PerformanceCounterThresholdTestType.GT;
             if (cbUseCounterFilter.Checked)
             {
                 request.PerformanceCounterTestFilters = new PerformanceCounterThresholdTestFilters();
                 switch (cbCounterFilterOperator.Text)
                 {
                     case ">":
-                        tType = PerformanceCounterThresholdTestType.GreaterThanThreshold;
+                        tType = PerformanceCounterThresholdTestType.GT;
                         break;
                     case ">=":
-                        tType = PerformanceCounterThresholdTestType.GreaterThanEqualsThreshold;
+                        tType = PerformanceCounterThresholdTestType.GTE;
                         break;
                     case "<=":
-                        tType = PerformanceCounterThresholdTestType.LessThanEqualsThreshold;
+                        tType = PerformanceCounterThresholdTestType.LTE;
                         break;
                     case "<":
-                        tType = PerformanceCounterThresholdTestType.LessThanThreshold;
+                        tType = PerformanceCounterThresholdTestType.LT;
                         break;
                     case "=":
-                        tType = PerformanceCounterThresholdTestType.EqualsThreshold;
+                        tType = PerformanceCounterThresholdTestType.EQ;
                         break;
                     default:
                         MessageBox.Show("Select counter filter type when the use counter checkbox is checked.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);

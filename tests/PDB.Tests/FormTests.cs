@@ -1,0 +1,67 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using RALMEDEX.Common.DataAccess.Services.Example;
+using Xunit;
+
+namespace PDB.Tests
+{
+    // Drives the programs' forms through their own controls (under Xvfb), on a PDB named as their
+    // connection strings name it, time-stamped within their default duration (the last 30 minutes).
+    [Collection("Forms")]
+    public class FormTests
+    {
+        private const string Pdb = @"
+CREATE TABLE ""HOSTA@Process"" (TimeStamp DATETIME, Instance TEXT, PCT_Processor_Time REAL, ID_Process REAL);
+CREATE TABLE ""HOSTA@Memory"" (TimeStamp DATETIME, Available_Bytes REAL);
+CREATE TABLE ""HOSTB@Memory"" (TimeStamp DATETIME, Available_Bytes REAL);
+INSERT INTO ""HOSTA@Process"" VALUES
+ (datetime('now', 'localtime', '-10 minutes'), 'a', 10, 1), (datetime('now', 'localtime', '-10 minutes'), 'b', 7, 2),
+ (datetime('now', 'localtime', '-5 minutes'), 'a', 20, 1), (datetime('now', 'localtime', '-5 minutes'), 'b', 8, 2);
+INSERT INTO ""HOSTA@Memory"" VALUES (datetime('now', 'localtime', '-5 minutes'), 1000);
+INSERT INTO ""HOSTB@Memory"" VALUES (datetime('now', 'localtime', '-5 minutes'), 2000);";
+
+        public FormTests()
+        {
+            ServiceTests.MakePdb("PDB", Pdb);
+        }
+
+        private static T Find<T>(Form form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true)[0];
+        }
+
+        private static void Select(ListBox list, string text)
+        {
+            for (int i = 0; i < list.Items.Count; i++)
+            {
+                if (list.Items[i].ToString() == text)
+                    list.SelectedIndex = i;
+            }
+        }
+
+        // "instance=value" rows of the values list.
+        private static string[] Values(Form form)
+        {
+            List<string> rows = new List<string>();
+            foreach (ListViewItem item in Find<ListView>(form, "lvValues").Items)
+                rows.Add(item.SubItems[1].Text + "=" + item.SubItems[2].Text);
+            return rows.ToArray();
+        }
+
+        [Fact]
+        public void QueryClientListsTheValuesOfThePickedCounter()
+        {
+            using (PdbQueryClientForm form = new PdbQueryClientForm())
+            {
+                form.Show();
+                ComboBox machines = Find<ComboBox>(form, "cbMachine");
+                Assert.Equal(new object[] { "HOSTA", "HOSTB" }, System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Cast<object>(machines.Items)));
+                Select(Find<ListBox>(form, "lbCollectedObjects"), "Process");
+                Select(Find<ListBox>(form, "lbCounters"), "% Processor Time");
+                Assert.Equal(new string[] { "a=10", "b=7", "a=20", "b=8" }, Values(form));
+                form.Close();
+            }
+        }
+    }
+}
