@@ -63,5 +63,37 @@ INSERT INTO ""HOSTB@Memory"" VALUES (datetime('now', 'localtime', '-5 minutes'),
                 form.Close();
             }
         }
+
+        [Fact]
+        public void SampleClientBrowsesForTheMachineAndListsTheValuesOfThePickedCounter()
+        {
+            using (ClientExForm form = new ClientExForm())
+            {
+                form.Show();
+                // Answers the browse dialog once it is open.
+                Timer answer = new Timer();
+                answer.Interval = 50;
+                answer.Tick += delegate(object sender, EventArgs e)
+                {
+                    foreach (Form open in Application.OpenForms)
+                    {
+                        if (open.Text == "Browse for Computer Processes")
+                        {
+                            answer.Stop();
+                            Find<TextBox>(open, "tbComputer").Text = "HOSTA";
+                            Find<Button>(open, "btnOK").PerformClick();
+                            break;
+                        }
+                    }
+                };
+                answer.Start();
+                Find<Button>(form, "btnBrowseMachine").PerformClick();
+                Assert.Equal("HOSTA", Find<TextBox>(form, "tbMachineName").Text);
+                Select(Find<ListBox>(form, "lbCollectedObjects"), "Process");
+                Select(Find<ListBox>(form, "lbCounters"), "% Processor Time");
+                Assert.Equal(new string[] { "a=10", "b=7", "a=20", "b=8" }, Values(form));
+                form.Close();
+            }
+        }
     }
 }

@@ -68,7 +68,7 @@ namespace RALMEDEX.Common.DataAccess.Services.Example
         public bool useInstanceFilters = false;
         public bool useCounterFilters  = false;
         public PerformanceObjectInstanceFilter instanceFilter = null;
-        public PerformanceCounterTestFilter    counterFilter = null;
+        public PerformanceCounterThresholdTestFilter counterFilter = null;
         public string ObjectName = "";
         public string CounterName = "";
 
@@ -499,6 +499,7 @@ namespace RALMEDEX.Common.DataAccess.Services.Example
             this.btnUseCurrentEndTime.TabIndex = 37;
             this.btnUseCurrentEndTime.Text = "Use Current";
             this.btnUseCurrentEndTime.UseVisualStyleBackColor = true;
+            this.btnUseCurrentEndTime.Click += new System.EventHandler(this.btnUseCurrentEndTime_Click);
             // 
             // cbAutoRefresh
             // 
@@ -623,7 +624,9 @@ namespace RALMEDEX.Common.DataAccess.Services.Example
                     {
                         string connectionString = BuildConnectionString(DB_SERVER_NAME, DB_INSTANCE_NAME, "", "" );
                         PerformanceDataService svc = new PerformanceDataService(connectionString);
-                        Instances = svc.GetCollectionObjectNames( machineName, null );
+                        Machine machine = new Machine();
+                        machine.MachineName = machineName;
+                        Instances = new List<PerformanceObject>(svc.GetCollectionObjects(machine)).ConvertAll(o => o.Name).ToArray();
                     }
                     catch (Exception ex)
                     {
@@ -693,7 +696,7 @@ namespace RALMEDEX.Common.DataAccess.Services.Example
                     {
                         string connectionString = BuildConnectionString(DB_SERVER_NAME, DB_INSTANCE_NAME, "", "" );
                         PerformanceDataService svc = new PerformanceDataService(connectionString);
-                        Instances = svc.GetCounterNames( machineName, ObjectName, null );
+                        Instances = new List<PerformanceCounter>(svc.GetCounters(machineName, new PerformanceObject(ObjectName))).ConvertAll(c => c.Name).ToArray();
                     }
                     catch (Exception ex)
                     {
@@ -740,6 +743,7 @@ namespace RALMEDEX.Common.DataAccess.Services.Example
 
                 req.ObjectsRequested = new PerformanceObjects();
                 req.ObjectsRequested.Add(metaObject);
+                req.Machines = new string[] { machineName };
                 if ( cbAutoRefresh.Checked )
                 {
                     if (cbRefreshDuration.SelectedItem == null )
@@ -766,26 +770,26 @@ namespace RALMEDEX.Common.DataAccess.Services.Example
                     req.InstanceFilters = new PerformanceObjectInstanceFilters();
                     req.InstanceFilters.Add( instanceFilter );
                 }
-                PerformanceCounterTestType tp = PerformanceCounterTestType.GreaterThan;
+                PerformanceCounterThresholdTestType tp = PerformanceCounterThresholdTestType.GT;
                 if ( cbUseCounterFilter.Checked )
                 {
-                    req.PerformanceCounterTestFilters = new PerformanceCounterTestFilters();
+                    req.PerformanceCounterTestFilters = new PerformanceCounterThresholdTestFilters();
                     switch (cbCounterFilterOperator.Text)
                     {
                         case ">":
-                            tp = PerformanceCounterTestType.GreaterThan;
+                            tp = PerformanceCounterThresholdTestType.GT;
                             break;
                         case ">=":
-                            tp = PerformanceCounterTestType.GreaterThanOrEqualTo;
+                            tp = PerformanceCounterThresholdTestType.GTE;
                             break;
                         case "<=":
-                            tp = PerformanceCounterTestType.LessThanOrEqualTo;
+                            tp = PerformanceCounterThresholdTestType.LTE;
                             break;
                         case "<":
-                            tp = PerformanceCounterTestType.LessThan;
+                            tp = PerformanceCounterThresholdTestType.LT;
                             break;
                         case "=":
-                            tp = PerformanceCounterTestType.Equals;
+                            tp = PerformanceCounterThresholdTestType.EQ;
                             break;
                         default:
                             MessageBox.Show("Select counter filter type when the use counter checkbox is checked.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -804,7 +808,7 @@ namespace RALMEDEX.Common.DataAccess.Services.Example
                         return;
                     }
 
-                    PerformanceCounterTestFilter filt = new PerformanceCounterTestFilter( objectName, counterName, dv, tp );
+                    PerformanceCounterThresholdTestFilter filt = new PerformanceCounterThresholdTestFilter( objectName, counterName, dv, tp );
                     req.PerformanceCounterTestFilters.Add( filt );
                 }
                 
@@ -834,7 +838,7 @@ namespace RALMEDEX.Common.DataAccess.Services.Example
                                 {
                                     if (perfData.Values[k][l] != null)
                                     {
-                                        CounterDataSample Sample = new CounterDataSample(perfData.InstanceNames[k], perfData.CollectionTime, objectName, counterName, perfData.Values[k][l].Value);
+                                        PerformanceDataSample Sample = new PerformanceDataSample(objectName, perfData.InstanceNames[k], "", counterName, perfData.Values[k][l].Value, perfData.CollectionTime, "", "");
                                         collectionValues.Add( Sample );
                                     }
                                 }
@@ -852,19 +856,19 @@ namespace RALMEDEX.Common.DataAccess.Services.Example
                     // Add the Samples to the List/Chart..
                     for (int i = 0; i < collectionValues.Count; ++i)
                     {
-                        CounterDataSample Sample = (collectionValues[i] as CounterDataSample);
+                        PerformanceDataSample Sample = (collectionValues[i] as PerformanceDataSample);
                         // Add List Items..
                         ListViewItem itemObject = new ListViewItem(Sample.CollectionTime.ToString() );
-                        itemObject.SubItems.Add(Sample.Instance);
+                        itemObject.SubItems.Add(Sample.InstanceName);
                         itemObject.SubItems.Add(Sample.Value.ToString());
                         lvValues.Items.Add(itemObject);
                         // Add Chart Items..
                         DataVisualization.Charting.Series series = null;
                         String InstanceName = "";
-                        if ( 0 == Sample.Instance.Length )
+                        if ( 0 == Sample.InstanceName.Length )
                             InstanceName = "Uninstanced";
                         else
-                            InstanceName = Sample.Instance;
+                            InstanceName = Sample.InstanceName;
                         series = DataChart.Series.FindByName( InstanceName );
                         if ( null == series )
                         {
@@ -882,7 +886,7 @@ namespace RALMEDEX.Common.DataAccess.Services.Example
                         if ( (null != series) && (null != series.Points) )
                         {
                             string sInstanceName = Sample.CollectionTime.ToShortDateString() + " " + Sample.CollectionTime.ToShortTimeString();
-                            series.Points.AddXY( sInstanceName, Sample.Value );
+                            series.Points.AddXY( sInstanceName, Sample.DValue );
                         }
                     }
                     if ( 0 == lvValues.Items.Count )
