@@ -60,6 +60,15 @@ INSERT INTO ""HOSTB@Memory"" VALUES (datetime('now', 'localtime', '-5 minutes'),
                 Select(Find<ListBox>(form, "lbCollectedObjects"), "Process");
                 Select(Find<ListBox>(form, "lbCounters"), "% Processor Time");
                 Assert.Equal(new string[] { "a=10", "b=7", "a=20", "b=8" }, Values(form));
+
+                Find<TextBox>(form, "tbCounterFilterValue").Text = "9";
+                Find<CheckBox>(form, "cbUseCounterFilter").Checked = true;
+                Assert.Equal(new string[] { "a=10", "a=20" }, Values(form));
+
+                DateTimePicker endTime = Find<DateTimePicker>(form, "EndTime");
+                endTime.Value = DateTime.Now.AddDays(-1);
+                Find<Button>(form, "btnUseCurrentEndTime").PerformClick();
+                Assert.True(endTime.Value > DateTime.Now.AddMinutes(-1));
                 form.Close();
             }
         }
@@ -92,6 +101,15 @@ INSERT INTO ""HOSTB@Memory"" VALUES (datetime('now', 'localtime', '-5 minutes'),
                 Select(Find<ListBox>(form, "lbCollectedObjects"), "Process");
                 Select(Find<ListBox>(form, "lbCounters"), "% Processor Time");
                 Assert.Equal(new string[] { "a=10", "b=7", "a=20", "b=8" }, Values(form));
+
+                Find<TextBox>(form, "tbCounterFilterValue").Text = "9";
+                Find<CheckBox>(form, "cbUseCounterFilter").Checked = true;
+                Assert.Equal(new string[] { "a=10", "a=20" }, Values(form));
+
+                DateTimePicker endTime = Find<DateTimePicker>(form, "EndTime");
+                endTime.Value = DateTime.Now.AddDays(-1);
+                Find<Button>(form, "btnUseCurrentEndTime").PerformClick();
+                Assert.True(endTime.Value > DateTime.Now.AddMinutes(-1));
                 form.Close();
             }
         }
