@@ -49,6 +49,24 @@ INSERT INTO ""HOSTB@Memory"" VALUES (datetime('now', 'localtime', '-5 minutes'),
             return rows.ToArray();
         }
 
+        // Picks Process / % Processor Time and checks the values list, the counter filter and "Use Current",
+        // which both forms hold under the same control names.
+        private static void PickCounterThenFilterAndUseCurrent(Form form)
+        {
+            Select(Find<ListBox>(form, "lbCollectedObjects"), "Process");
+            Select(Find<ListBox>(form, "lbCounters"), "% Processor Time");
+            Assert.Equal(new string[] { "a=10", "b=7", "a=20", "b=8" }, Values(form));
+
+            Find<TextBox>(form, "tbCounterFilterValue").Text = "9";
+            Find<CheckBox>(form, "cbUseCounterFilter").Checked = true;
+            Assert.Equal(new string[] { "a=10", "a=20" }, Values(form));
+
+            DateTimePicker endTime = Find<DateTimePicker>(form, "EndTime");
+            endTime.Value = DateTime.Now.AddDays(-1);
+            Find<Button>(form, "btnUseCurrentEndTime").PerformClick();
+            Assert.True(endTime.Value > DateTime.Now.AddMinutes(-1));
+        }
+
         [Fact]
         public void QueryClientListsTheValuesOfThePickedCounter()
         {
@@ -57,18 +75,7 @@ INSERT INTO ""HOSTB@Memory"" VALUES (datetime('now', 'localtime', '-5 minutes'),
                 form.Show();
                 ComboBox machines = Find<ComboBox>(form, "cbMachine");
                 Assert.Equal(new object[] { "HOSTA", "HOSTB" }, System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Cast<object>(machines.Items)));
-                Select(Find<ListBox>(form, "lbCollectedObjects"), "Process");
-                Select(Find<ListBox>(form, "lbCounters"), "% Processor Time");
-                Assert.Equal(new string[] { "a=10", "b=7", "a=20", "b=8" }, Values(form));
-
-                Find<TextBox>(form, "tbCounterFilterValue").Text = "9";
-                Find<CheckBox>(form, "cbUseCounterFilter").Checked = true;
-                Assert.Equal(new string[] { "a=10", "a=20" }, Values(form));
-
-                DateTimePicker endTime = Find<DateTimePicker>(form, "EndTime");
-                endTime.Value = DateTime.Now.AddDays(-1);
-                Find<Button>(form, "btnUseCurrentEndTime").PerformClick();
-                Assert.True(endTime.Value > DateTime.Now.AddMinutes(-1));
+                PickCounterThenFilterAndUseCurrent(form);
                 form.Close();
             }
         }
@@ -98,18 +105,7 @@ INSERT INTO ""HOSTB@Memory"" VALUES (datetime('now', 'localtime', '-5 minutes'),
                 answer.Start();
                 Find<Button>(form, "btnBrowseMachine").PerformClick();
                 Assert.Equal("HOSTA", Find<TextBox>(form, "tbMachineName").Text);
-                Select(Find<ListBox>(form, "lbCollectedObjects"), "Process");
-                Select(Find<ListBox>(form, "lbCounters"), "% Processor Time");
-                Assert.Equal(new string[] { "a=10", "b=7", "a=20", "b=8" }, Values(form));
-
-                Find<TextBox>(form, "tbCounterFilterValue").Text = "9";
-                Find<CheckBox>(form, "cbUseCounterFilter").Checked = true;
-                Assert.Equal(new string[] { "a=10", "a=20" }, Values(form));
-
-                DateTimePicker endTime = Find<DateTimePicker>(form, "EndTime");
-                endTime.Value = DateTime.Now.AddDays(-1);
-                Find<Button>(form, "btnUseCurrentEndTime").PerformClick();
-                Assert.True(endTime.Value > DateTime.Now.AddMinutes(-1));
+                PickCounterThenFilterAndUseCurrent(form);
                 form.Close();
             }
         }

@@ -67,13 +67,12 @@ namespace RALMEDEX.Common.DataAccess.Services
         public PerformanceCounters GetCounters(string machine, PerformanceObject po)
         {
             PerformanceCounters counters = new PerformanceCounters();
-            string tableName = machine + "@" + po.SQLCompliantName;
-            foreach (string[] column in GetTableColumns(tableName))
+            foreach (string column in GetColumnNames(machine + "@" + po.SQLCompliantName))
             {
-                if (!column[0].Equals(tableName, StringComparison.OrdinalIgnoreCase) || column[1] == "TimeStamp" || column[1] == "Instance")
+                if (column == "TimeStamp" || column == "Instance")
                     continue;
-                PerformanceCounter counter = new PerformanceCounter(SQLIdentifierTransformer.TransformFromSQLCompliant(column[1]));
-                counter.SQLCompliantName = column[1];
+                PerformanceCounter counter = new PerformanceCounter(SQLIdentifierTransformer.TransformFromSQLCompliant(column));
+                counter.SQLCompliantName = column;
                 counters.Add(counter);
             }
             return counters;
@@ -93,15 +92,7 @@ namespace RALMEDEX.Common.DataAccess.Services
                     PerformanceObject po = request.ObjectsRequested[i];
                     objectNames[i] = po.SQLCompliantName;
                     if (po.IsInstanced == null)
-                    {
-                        po.IsInstanced = false;
-                        string tableName = machine + "@" + po.SQLCompliantName;
-                        foreach (string[] column in GetTableColumns(tableName))
-                        {
-                            if (column[0].Equals(tableName, StringComparison.OrdinalIgnoreCase) && column[1] == "Instance")
-                                po.IsInstanced = true;
-                        }
-                    }
+                        po.IsInstanced = GetColumnNames(machine + "@" + po.SQLCompliantName).Contains("Instance");
                     ReadObjectData(request, machine, po, objectData);
                 }
                 RALMEDEX.Common.PerformanceData.PerformanceData data = RALMEDEX.Common.PerformanceData.PerformanceData.Create(objectNames, request.StartTime, request.EndTime, objectData);
@@ -154,6 +145,18 @@ namespace RALMEDEX.Common.DataAccess.Services
                     }
                 }
             }
+        }
+
+        // The column names of one table, in column order.
+        private List<string> GetColumnNames(string tableName)
+        {
+            List<string> names = new List<string>();
+            foreach (string[] column in GetTableColumns(tableName))
+            {
+                if (column[0].Equals(tableName, StringComparison.OrdinalIgnoreCase))
+                    names.Add(column[1]);
+            }
+            return names;
         }
 
         // The {table name, column name} pairs of the tables whose names are LIKE the pattern, in column order.
