@@ -13,11 +13,13 @@ namespace PDB.Tests
     {
         private const string Pdb = @"
 CREATE TABLE ""HOSTA@Process"" (TimeStamp DATETIME, Instance TEXT, PCT_Processor_Time REAL, ID_Process REAL);
+CREATE TABLE ""HOSTA@Thread"" (TimeStamp DATETIME, Instance TEXT, ID_Process REAL);
 CREATE TABLE ""HOSTA@Memory"" (TimeStamp DATETIME, Available_Bytes REAL);
 CREATE TABLE ""HOSTB@Memory"" (TimeStamp DATETIME, Available_Bytes REAL);
 INSERT INTO ""HOSTA@Process"" VALUES
  (datetime('now', 'localtime', '-10 minutes'), 'a', 10, 1), (datetime('now', 'localtime', '-10 minutes'), 'b', 7, 2),
  (datetime('now', 'localtime', '-5 minutes'), 'a', 20, 1), (datetime('now', 'localtime', '-5 minutes'), 'b', 8, 2);
+INSERT INTO ""HOSTA@Thread"" VALUES (datetime('now', 'localtime', '-10 minutes'), 'b/0', 2), (datetime('now', 'localtime', '-5 minutes'), 'b/0', 2);
 INSERT INTO ""HOSTA@Memory"" VALUES (datetime('now', 'localtime', '-5 minutes'), 1000);
 INSERT INTO ""HOSTB@Memory"" VALUES (datetime('now', 'localtime', '-5 minutes'), 2000);";
 
@@ -76,6 +78,12 @@ INSERT INTO ""HOSTB@Memory"" VALUES (datetime('now', 'localtime', '-5 minutes'),
                 ComboBox machines = Find<ComboBox>(form, "cbMachine");
                 Assert.Equal(new object[] { "HOSTA", "HOSTB" }, System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Cast<object>(machines.Items)));
                 PickCounterThenFilterAndUseCurrent(form);
+
+                // Only the processes whose ID Process the Thread object holds.
+                Find<CheckBox>(form, "cbIdProcess").Checked = true;
+                Find<ComboBox>(form, "cbObjectNames").SelectedItem = "Thread";
+                Find<CheckBox>(form, "cbUseCounterFilter").Checked = false;
+                Assert.Equal(new string[] { "b=7", "b=8" }, Values(form));
                 form.Close();
             }
         }

@@ -23,7 +23,7 @@ INSERT INTO ""HOSTA@Process"" VALUES
  ('2026-01-01 10:00:00', 'a', 10, 1), ('2026-01-01 10:00:00', 'svchost', 30, 2), ('2026-01-01 10:00:00', 'svchost', 20, 3), ('2026-01-01 10:00:00', 'c', NULL, 4),
  ('2026-01-01 10:05:00', 'a', 11, 1), ('2026-01-01 10:05:00', 'svchost', 31, 2), ('2026-01-01 10:05:00', 'svchost', 21, 3), ('2026-01-01 10:05:00', 'c', 5, 4),
  ('2026-01-01 11:00:00', 'a', 99, 1);
-INSERT INTO ""HOSTA@Thread"" VALUES ('2026-01-01 10:00:00', 'a/0', 1), ('2026-01-01 10:05:00', 'a/0', 1);
+INSERT INTO ""HOSTA@Thread"" VALUES ('2026-01-01 10:00:00', 'a/0', 1), ('2026-01-01 10:05:00', 'a/0', 1), ('2026-01-01 10:00:00', 'svchost/0', 2);
 INSERT INTO ""HOSTA@Memory"" VALUES ('2026-01-01 10:00:00', 1000);
 INSERT INTO ""HOSTB@Memory"" VALUES ('2026-01-01 10:00:00', 2000);";
 
@@ -128,6 +128,10 @@ INSERT INTO ""HOSTB@Memory"" VALUES ('2026-01-01 10:00:00', 2000);";
             PerformanceDataRequest request = ProcessRequest("% Processor Time", "ID Process");
             request.JoinToFilters = new PerformanceObjectJoinToFilters();
             request.JoinToFilters.Add(new PerformanceObjectJoinToFilter("Process", "Thread", "ID Process"));
+            Assert.Equal(new string[] { "0 a=10/1", "0 svchost=30/2", "5 a=11/1" }, Query(request).ToArray());
+
+            request.InstanceFilters = new PerformanceObjectInstanceFilters();
+            request.InstanceFilters.Add(new PerformanceObjectInstanceFilter("Process", new string[] { "a" }));
             Assert.Equal(new string[] { "0 a=10/1", "5 a=11/1" }, Query(request).ToArray());
 
             request.ObjectsRequested[0].Counters.RemoveAt(1);

@@ -15,10 +15,10 @@ namespace RALMEDEX.Common.DataAccess.Services
 
             // * the element of this query that influences the instance names is the TOP x command.
             string queryInstanceIdentifier = "";
-            PerformanceDataServiceSQLHelper.buildTopXFiltersSQL(DataRequest, po, ref queryInstanceIdentifier, ref orderBy);
+            string tableAliasName = MachineName + "@" + po.SQLCompliantName;
+            PerformanceDataServiceSQLHelper.buildTopXFiltersSQL(DataRequest, po, tableAliasName, ref queryInstanceIdentifier, ref orderBy);
 
             queryStr += queryInstanceIdentifier;
-            string tableAliasName = MachineName + "@" + po.SQLCompliantName;
             queryStr += " " + tableAliasName + ".TimeStamp";
             // * add the instance name if needed
             if (po.IsInstanced != null && (bool)po.IsInstanced)
@@ -41,8 +41,8 @@ namespace RALMEDEX.Common.DataAccess.Services
 
             //* build additional WHERE clause statements
             string whereAddendum = "";
-            string tempCounterFilter = PerformanceDataServiceSQLHelper.buildCounterFilterSQL(DataRequest, po);
-            string instanceClause = PerformanceDataServiceSQLHelper.buildInstanceClauseSQL(DataRequest, po);
+            string tempCounterFilter = PerformanceDataServiceSQLHelper.buildCounterFilterSQL(DataRequest, po, tableAliasName);
+            string instanceClause = PerformanceDataServiceSQLHelper.buildInstanceClauseSQL(DataRequest, po, tableAliasName);
 
             if (instanceClause.Length > 0)
             {
@@ -137,7 +137,7 @@ namespace RALMEDEX.Common.DataAccess.Services
             }
             return;
         }
-        private static void buildTopXFiltersSQL(PerformanceDataRequest DataRequest, PerformanceObject po, ref string query, ref string orderBy)
+        private static void buildTopXFiltersSQL(PerformanceDataRequest DataRequest, PerformanceObject po, string tableAliasName, ref string query, ref string orderBy)
         {
             // * check if there are any topX filters, and add them to the query if required.
             if (DataRequest.PerformanceCounterTopXFilters != null)
@@ -153,7 +153,7 @@ namespace RALMEDEX.Common.DataAccess.Services
                     if (po.Counters.Contains(topXCounter))
                     {
                         query += " TOP " + counterTopXFilter.Value;
-                        orderBy = " ORDER BY " + topXCounter.SQLCompliantName + " DESC ";
+                        orderBy = " ORDER BY " + tableAliasName + "." + topXCounter.SQLCompliantName + " DESC ";
                     }
                     break;
                 }
@@ -161,7 +161,7 @@ namespace RALMEDEX.Common.DataAccess.Services
            return;
         }
 
-        private static string buildInstanceClauseSQL(PerformanceDataRequest DataRequest, PerformanceObject po)
+        private static string buildInstanceClauseSQL(PerformanceDataRequest DataRequest, PerformanceObject po, string tableAliasName)
         {
             string instanceClause = "";
             if (po.IsInstanced != null && (bool)po.IsInstanced && DataRequest.InstanceFilters != null)
@@ -177,7 +177,7 @@ namespace RALMEDEX.Common.DataAccess.Services
                     {
                         if (instanceClause.Length == 0)
                         {
-                            instanceClause = " Instance IN (";
+                            instanceClause = " " + tableAliasName + ".Instance IN (";
                             instanceClause += "'" + (performanceObjectInstanceFilter.InstanceNames[i] ?? "").Replace("'", "''") + "'";
                         }
                         else
@@ -192,7 +192,7 @@ namespace RALMEDEX.Common.DataAccess.Services
             }
             return instanceClause;
         }
-        private static string buildCounterFilterSQL(PerformanceDataRequest DataRequest, PerformanceObject po)
+        private static string buildCounterFilterSQL(PerformanceDataRequest DataRequest, PerformanceObject po, string tableAliasName)
         {
             string counterFilter = "";
             if (DataRequest.PerformanceCounterTestFilters != null)
@@ -208,7 +208,7 @@ namespace RALMEDEX.Common.DataAccess.Services
                     {
                         counterFilter += " AND ";
                     }
-                    counterFilter += SQLIdentifierTransformer.TransformToSQLCompliant(performanceCounterTestFilter.CounterName);
+                    counterFilter += tableAliasName + "." + SQLIdentifierTransformer.TransformToSQLCompliant(performanceCounterTestFilter.CounterName);
                     switch (performanceCounterTestFilter.Type)
                     {
                         case PerformanceCounterThresholdTestType.EQ:

@@ -338,6 +338,10 @@ namespace RALMEDEX.Common.DataAccess.Services.Example
                 joinToFilter.JoinToCounterName = "ID Process";
                 joinToFilter.JoinToObjectName = cbObjectNames.Text;
                 joinToFilter.ObjectName = po.SQLCompliantName;
+                if (!po.Counters.Contains(new PerformanceCounter(joinToFilter.JoinToCounterName)))
+                {
+                    po.Counters.Add(new PerformanceCounter(joinToFilter.JoinToCounterName));
+                }
 
                 request.JoinToFilters = new PerformanceObjectJoinToFilters();
                 request.JoinToFilters.Add(joinToFilter);
