@@ -1,12 +1,12 @@
 -- Stand-in for a Performance Sentry PDB, for SQLite: sqlite3 PDB.sqlite < stubs/PDB.sql
 -- One table per machine and object (MACHINE@Object), a sample every 5 minutes over the last 25 minutes,
 -- time-stamped relative to the moment the script runs (local time).
-CREATE TABLE "SERVER1@Processor" (TimeStamp DATETIME, Instance TEXT, PCT_Processor_Time REAL, PCT_Privileged_Time REAL);
-CREATE TABLE "SERVER1@Memory" (TimeStamp DATETIME, Available_Bytes REAL, Committed_Bytes REAL);
-CREATE TABLE "SERVER1@Process" (TimeStamp DATETIME, Instance TEXT, PCT_Processor_Time REAL, ID_Process REAL, Working_Set REAL);
-CREATE TABLE "SERVER1@Thread" (TimeStamp DATETIME, Instance TEXT, ID_Process REAL, Priority_Current REAL);
-CREATE TABLE "SERVER2@Processor" (TimeStamp DATETIME, Instance TEXT, PCT_Processor_Time REAL, PCT_Privileged_Time REAL);
-CREATE TABLE "SERVER2@Memory" (TimeStamp DATETIME, Available_Bytes REAL, Committed_Bytes REAL);
+CREATE TABLE "SERVER1@Processor" (TimeStamp DATETIME, Instance TEXT, PCT_Processor_Time FLOAT, PCT_Privileged_Time FLOAT);
+CREATE TABLE "SERVER1@Memory" (TimeStamp DATETIME, Available_Bytes FLOAT, Committed_Bytes FLOAT);
+CREATE TABLE "SERVER1@Process" (TimeStamp DATETIME, Instance TEXT, PCT_Processor_Time FLOAT, ID_Process FLOAT, Working_Set FLOAT);
+CREATE TABLE "SERVER1@Thread" (TimeStamp DATETIME, Instance TEXT, ID_Process FLOAT, Priority_Current FLOAT);
+CREATE TABLE "SERVER2@Processor" (TimeStamp DATETIME, Instance TEXT, PCT_Processor_Time FLOAT, PCT_Privileged_Time FLOAT);
+CREATE TABLE "SERVER2@Memory" (TimeStamp DATETIME, Available_Bytes FLOAT, Committed_Bytes FLOAT);
 
 CREATE TEMP TABLE Samples AS
 WITH RECURSIVE Minutes(n) AS (SELECT 0 UNION ALL SELECT n + 5 FROM Minutes WHERE n < 25)

@@ -18,6 +18,7 @@ namespace PDB.Tests
             Assert.Equal("% Processor Time", SQLIdentifierTransformer.TransformFromSQLCompliant("PCT_Processor_Time"));
             Assert.Equal("Pages_sec", new PerformanceCounter("Pages/sec").SQLCompliantName);
             Assert.Equal("_2nd_Level", SQLIdentifierTransformer.TransformToSQLCompliant("2nd Level"));
+            Assert.Equal("Bytes_Sent_Received", SQLIdentifierTransformer.TransformToSQLCompliant("Bytes Sent, Received"));
             Assert.Equal("Print_Job_References", SQLIdentifierTransformer.TransformToSQLCompliant("References"));
             Assert.Equal("Network_Interface", new PerformanceObject("Network Interface").SQLCompliantName);
         }
