@@ -402,6 +402,7 @@ namespace RALMEDEX.Common.DataAccess.Services.Example
             // 
             // btnFilters
             // 
+            this.btnFilters.FlatStyle = System.Windows.Forms.FlatStyle.System;
             this.btnFilters.Location = new System.Drawing.Point(179, 28);
             this.btnFilters.Name = "btnFilters";
             this.btnFilters.Size = new System.Drawing.Size(75, 23);
@@ -423,6 +424,7 @@ namespace RALMEDEX.Common.DataAccess.Services.Example
             // 
             // btnRefresh
             // 
+            this.btnRefresh.FlatStyle = System.Windows.Forms.FlatStyle.System;
             this.btnRefresh.Location = new System.Drawing.Point(1076, 311);
             this.btnRefresh.Name = "btnRefresh";
             this.btnRefresh.Size = new System.Drawing.Size(67, 23);
@@ -469,6 +471,7 @@ namespace RALMEDEX.Common.DataAccess.Services.Example
             // 
             // btnUseCurrentEndTime
             // 
+            this.btnUseCurrentEndTime.FlatStyle = System.Windows.Forms.FlatStyle.System;
             this.btnUseCurrentEndTime.Location = new System.Drawing.Point(286, 56);
             this.btnUseCurrentEndTime.Name = "btnUseCurrentEndTime";
             this.btnUseCurrentEndTime.Size = new System.Drawing.Size(95, 23);
@@ -513,6 +516,7 @@ namespace RALMEDEX.Common.DataAccess.Services.Example
             // 
             // button1
             // 
+            this.button1.FlatStyle = System.Windows.Forms.FlatStyle.System;
             this.button1.Location = new System.Drawing.Point(277, 85);
             this.button1.Name = "button1";
             this.button1.Size = new System.Drawing.Size(93, 23);
@@ -522,6 +526,7 @@ namespace RALMEDEX.Common.DataAccess.Services.Example
             // 
             // btnRefreshMachine
             // 
+            this.btnRefreshMachine.FlatStyle = System.Windows.Forms.FlatStyle.System;
             this.btnRefreshMachine.Location = new System.Drawing.Point(305, 60);
             this.btnRefreshMachine.Name = "btnRefreshMachine";
             this.btnRefreshMachine.Size = new System.Drawing.Size(75, 23);

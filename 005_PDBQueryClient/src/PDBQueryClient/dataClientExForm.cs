@@ -74,6 +74,8 @@ namespace RALMEDEX.Common.DataAccess.Services.Example
             service = new PerformanceDataService(ConnectionString);
             EndTime.Value = DateTime.Now;
             StartTime.Value = DateTime.Now - new TimeSpan(0, 30, 0); 
+            StartTime.BringToFront();
+            EndTime.BringToFront();
 
             string[] enames = Enum.GetNames(typeof(SeriesChartType));
             Array eValues = Enum.GetValues(typeof(SeriesChartType));

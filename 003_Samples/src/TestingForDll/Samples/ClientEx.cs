@@ -168,6 +168,7 @@ namespace RALMEDEX.Common.DataAccess.Services.Example
             // 
             // btnBrowseMachine
             // 
+            this.btnBrowseMachine.FlatStyle = System.Windows.Forms.FlatStyle.System;
             this.btnBrowseMachine.Location = new System.Drawing.Point(265, 60);
             this.btnBrowseMachine.Name = "btnBrowseMachine";
             this.btnBrowseMachine.Size = new System.Drawing.Size(28, 23);
@@ -412,6 +413,7 @@ namespace RALMEDEX.Common.DataAccess.Services.Example
             // 
             // btnFilters
             // 
+            this.btnFilters.FlatStyle = System.Windows.Forms.FlatStyle.System;
             this.btnFilters.Location = new System.Drawing.Point(179, 28);
             this.btnFilters.Name = "btnFilters";
             this.btnFilters.Size = new System.Drawing.Size(75, 23);
@@ -447,6 +449,7 @@ namespace RALMEDEX.Common.DataAccess.Services.Example
             // 
             // btnRefresh
             // 
+            this.btnRefresh.FlatStyle = System.Windows.Forms.FlatStyle.System;
             this.btnRefresh.Location = new System.Drawing.Point(1075, 286);
             this.btnRefresh.Name = "btnRefresh";
             this.btnRefresh.Size = new System.Drawing.Size(67, 23);
@@ -493,6 +496,7 @@ namespace RALMEDEX.Common.DataAccess.Services.Example
             // 
             // btnUseCurrentEndTime
             // 
+            this.btnUseCurrentEndTime.FlatStyle = System.Windows.Forms.FlatStyle.System;
             this.btnUseCurrentEndTime.Location = new System.Drawing.Point(277, 85);
             this.btnUseCurrentEndTime.Name = "btnUseCurrentEndTime";
             this.btnUseCurrentEndTime.Size = new System.Drawing.Size(93, 23);
@@ -559,6 +563,7 @@ namespace RALMEDEX.Common.DataAccess.Services.Example
             // 
             // button1
             // 
+            this.button1.FlatStyle = System.Windows.Forms.FlatStyle.System;
             this.button1.Location = new System.Drawing.Point(277, 85);
             this.button1.Name = "button1";
             this.button1.Size = new System.Drawing.Size(93, 23);
@@ -648,6 +653,9 @@ namespace RALMEDEX.Common.DataAccess.Services.Example
         {
             EndTime.Value   = DateTime.Now;
             StartTime.Value = DateTime.Now - new TimeSpan( 0, 30, 0 );
+            StartTime.BringToFront();
+            EndTime.BringToFront();
+            label4.BringToFront();
             
             // Load up chart types..
             string[] Names   = Enum.GetNames(typeof( DataVisualization.Charting.SeriesChartType ));
