@@ -340,9 +340,10 @@ namespace RALMEDEX.Common.DataAccess.Services.Example
                 joinToFilter.JoinToCounterName = "ID Process";
                 joinToFilter.JoinToObjectName = cbObjectNames.Text;
                 joinToFilter.ObjectName = po.SQLCompliantName;
-                if (!po.Counters.Contains(new PerformanceCounter(joinToFilter.JoinToCounterName)))
+                PerformanceCounter joinToCounter = new PerformanceCounter(joinToFilter.JoinToCounterName);
+                if (!po.Counters.Contains(joinToCounter))
                 {
-                    po.Counters.Add(new PerformanceCounter(joinToFilter.JoinToCounterName));
+                    po.Counters.Add(joinToCounter);
                 }
 
                 request.JoinToFilters = new PerformanceObjectJoinToFilters();
