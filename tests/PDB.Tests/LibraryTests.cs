@@ -84,6 +84,8 @@ namespace PDB.Tests
         {
             PerformanceObject po = new PerformanceObject("Process");
             Assert.False(po.IsDirty);
+            po.Name = "Process";
+            Assert.True(po.IsDirty);
             List<string> itemChanges = new List<string>();
             PerformanceObjects objects = new PerformanceObjects();
             objects.CollectionItemPropertyChangedHandler += delegate(object sender, System.ComponentModel.PropertyChangedEventArgs e) { itemChanges.Add(e.PropertyName); };

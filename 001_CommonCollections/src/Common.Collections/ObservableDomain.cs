@@ -24,9 +24,9 @@ namespace RALMEDEX.Common.Collections
             if (PropertyChanged != null)
             {
                 PropertyChanged(this, new PropertyChangedEventArgs(name));
-                if (name != "IsDirty")
-                    IsDirty = true;
             }
+            if (name != "IsDirty")
+                IsDirty = true;
         }
     }
 }
