@@ -21,6 +21,17 @@ namespace PDB.Tests
             Assert.Equal("Bytes_Sent_Received", SQLIdentifierTransformer.TransformToSQLCompliant("Bytes Sent, Received"));
             Assert.Equal("Print_Job_References", SQLIdentifierTransformer.TransformToSQLCompliant("References"));
             Assert.Equal("Network_Interface", new PerformanceObject("Network Interface").SQLCompliantName);
+            Assert.Equal("Reads & Writes", SQLIdentifierTransformer.TransformFromSQLCompliant(SQLIdentifierTransformer.TransformToSQLCompliant("Reads & Writes")));
+
+            // A renamed object or counter gives the SQL name of its new name.
+            PerformanceObject renamedObject = new PerformanceObject("Memory");
+            PerformanceCounter renamedCounter = new PerformanceCounter("Pages/sec");
+            Assert.Equal("Memory", renamedObject.SQLCompliantName);
+            Assert.Equal("Pages_sec", renamedCounter.SQLCompliantName);
+            renamedObject.Name = "Network Interface";
+            renamedCounter.Name = "Bytes Sent/sec";
+            Assert.Equal("Network_Interface", renamedObject.SQLCompliantName);
+            Assert.Equal("Bytes_Sent_sec", renamedCounter.SQLCompliantName);
         }
 
         [Theory]
@@ -75,8 +86,7 @@ namespace PDB.Tests
             List<string> flat = new List<string>();
             foreach (PerformanceDataSample s in samples)
                 flat.Add(s.CollectionTime.Minute + " " + s.InstanceName + " " + s.CounterName + " " + s.DValue);
-            Assert.Equal(new string[] { "0 0 % Processor Time 10", "0 0 % Privileged Time 1", "0 1 % Privileged Time 2",
-                "5 0 % Processor Time 30", "5 0 % Privileged Time 3" }, flat.ToArray());
+            Assert.Equal(new string[] { "0 0 % Processor Time 10", "5 0 % Processor Time 30" }, flat.ToArray());
         }
 
         [Fact]

@@ -14,7 +14,7 @@ namespace RALMEDEX.Common.PerformanceData
             Name = name;
         }
         private string _name;
-        public string Name { get { return _name; } set { _name = value; } }
+        public string Name { get { return _name; } set { _name = value; _SQLCompliantName = null; } }
         public override string ToString()
         {
             return Name;

@@ -81,7 +81,7 @@ namespace RALMEDEX.Common.PerformanceData
                     for (int j = 0; j < od.InstanceNames.Length; j++)
                     {
                         for (int v = 0; v < od.Values[j].Length; v++)
-                            if (od.Values[j][v] != null)
+                            if (od.Values[j][v] != null && po.Counters[v].Name == Counter)
                             {
                                 PerformanceDataSample dataSample = new PerformanceDataSample(
                                     po.Name, od.InstanceNames[j], od.UniqueInstanceNames[j],

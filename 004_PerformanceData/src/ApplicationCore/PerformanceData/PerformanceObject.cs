@@ -30,6 +30,7 @@ namespace RALMEDEX.Common.PerformanceData
             set
             {
                 _Name = value;
+                _SQLCompliantName = null;
                 OnPropertyChanged("Name");
             }
         }

@@ -40,12 +40,12 @@ namespace RALMEDEX.Common.PerformanceData
         private static Dictionary<string, string> transformsFromSQL =
             new Dictionary<string, string>()
             {
+                {"_AND_", "&"},
                 {"_", " "},
                 {"PCT", "%"},
                 {"GT", ">"},
                 {"LT", "<"},
                 {"EQ", "="},
-                {"_AND_", "&"},
                 {"NUM", "#"},
                 {"PLUS", "+"}
                 
