@@ -42,6 +42,26 @@ INSERT INTO ""HOSTB@Memory"" VALUES (datetime('now', 'localtime', '-5 minutes'),
             }
         }
 
+        // Answers the dialog of that title once it is open.
+        private static void Answer(string title, Action<Form> answer)
+        {
+            Timer timer = new Timer();
+            timer.Interval = 50;
+            timer.Tick += delegate(object sender, EventArgs e)
+            {
+                foreach (Form open in Application.OpenForms)
+                {
+                    if (open.Text == title)
+                    {
+                        timer.Stop();
+                        answer(open);
+                        break;
+                    }
+                }
+            };
+            timer.Start();
+        }
+
         // "instance=value" rows of the values list.
         private static string[] Values(Form form)
         {
@@ -79,10 +99,25 @@ INSERT INTO ""HOSTB@Memory"" VALUES (datetime('now', 'localtime', '-5 minutes'),
                 Assert.Equal(new object[] { "HOSTA", "HOSTB" }, System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Cast<object>(machines.Items)));
                 PickCounterThenFilterAndUseCurrent(form);
 
+                // The instance filter dialog is handed the picked counter, and its instances filter the list.
+                Find<CheckBox>(form, "cbUseCounterFilter").Checked = false;
+                Find<CheckBox>(form, "cbUseInstanceFilter").Checked = true;
+                string dialogCounter = null;
+                Answer("Instance Filter", delegate(Form open)
+                {
+                    dialogCounter = (string)open.GetType().GetField("CounterName").GetValue(open);
+                    Find<TextBox>(open, "tbInstances").Text = "b";
+                    Find<Button>(open, "btnOK").PerformClick();
+                });
+                Find<Button>(form, "btnFilters").PerformClick();
+                Assert.Equal("% Processor Time", dialogCounter);
+                Assert.Equal(new string[] { "b=7", "b=8" }, Values(form));
+                Find<CheckBox>(form, "cbUseInstanceFilter").Checked = false;
+
                 // Only the processes whose ID Process the Thread object holds.
                 Find<CheckBox>(form, "cbIdProcess").Checked = true;
                 Find<ComboBox>(form, "cbObjectNames").SelectedItem = "Thread";
-                Find<CheckBox>(form, "cbUseCounterFilter").Checked = false;
+                Find<Button>(form, "btnRefresh").PerformClick();
                 Assert.Equal(new string[] { "b=7", "b=8" }, Values(form));
                 form.Close();
             }
@@ -94,23 +129,11 @@ INSERT INTO ""HOSTB@Memory"" VALUES (datetime('now', 'localtime', '-5 minutes'),
             using (ClientExForm form = new ClientExForm())
             {
                 form.Show();
-                // Answers the browse dialog once it is open.
-                Timer answer = new Timer();
-                answer.Interval = 50;
-                answer.Tick += delegate(object sender, EventArgs e)
+                Answer("Browse for Computer Processes", delegate(Form open)
                 {
-                    foreach (Form open in Application.OpenForms)
-                    {
-                        if (open.Text == "Browse for Computer Processes")
-                        {
-                            answer.Stop();
-                            Find<TextBox>(open, "tbComputer").Text = "HOSTA";
-                            Find<Button>(open, "btnOK").PerformClick();
-                            break;
-                        }
-                    }
-                };
-                answer.Start();
+                    Find<TextBox>(open, "tbComputer").Text = "HOSTA";
+                    Find<Button>(open, "btnOK").PerformClick();
+                });
                 Find<Button>(form, "btnBrowseMachine").PerformClick();
                 Assert.Equal("HOSTA", Find<TextBox>(form, "tbMachineName").Text);
                 PickCounterThenFilterAndUseCurrent(form);

@@ -139,13 +139,13 @@ namespace RALMEDEX.Common.DataAccess.Services.Example
                         Console.WriteLine(ex.Message);
                     }
 
+                    lbCounters.Items.Clear();
                     if (counters == null || counters.Count == 0)
                     {
                         MessageBox.Show("Could not get counter names of the object " + obj.Name);
                     }
                     else
                     {
-                        lbCounters.Items.Clear();
                         foreach (PerformanceCounter cnt in counters)
                         {
                             lbCounters.Items.Add(cnt);
@@ -202,88 +202,88 @@ namespace RALMEDEX.Common.DataAccess.Services.Example
                 if (data != null && data.Count > 0)
                 {
                     data[0].ToSamples(PerfObject, counter.Name, samples);
+                }
 
-                    if (samples.Count > 0)
+                if (samples.Count > 0)
+                {
+                    DataChart.Titles["TitleLine1"].Text = obj + "/" + counter + " on " + machine;
+                    DataChart.Titles["TitleLine2"].Text = "From " + this.StartTime.Value + " to " + this.EndTime.Value;
+                    DataChart.Titles["YAxis"].Text = counter.Name;
+                }
+
+                // reset the chart display
+                foreach (Series serie in DataChart.Series)
+                {
+                    serie.Points.Clear();
+                }
+                DataChart.Series.Clear();
+
+                for (int i = 0; i < samples.Count; i++)
+                {
+                    PerformanceDataSample sample = samples[i];
+
+                    /* If the process object is selected and the Id counter is selected,
+                     * do not process any ID Process sample to prevent double
+                     * ID values.
+                     */
+                    if (PerfObject.Name == "Process" && PerfObject.Counters.Count > 1)
                     {
-                        DataChart.Titles["TitleLine1"].Text = obj + "/" + counter + " on " + machine;
-                        DataChart.Titles["TitleLine2"].Text = "From " + this.StartTime.Value + " to " + this.EndTime.Value;
-                        DataChart.Titles["YAxis"].Text = counter.Name;
+                        if (sample.CounterName == "ID Process")
+                            continue;
                     }
 
-                    // reset the chart display
-                    foreach (Series serie in DataChart.Series)
+                    // get values to fill in the results list view 
+                    ListViewItem item = new ListViewItem(sample.CollectionTime.ToString());
+                    item.SubItems.Add(sample.UniqueInstanceName);
+                    item.SubItems.Add(sample.Value);
+                    lvValues.Items.Add(item);
+
+                    // get values to fill in the chart
+                    Series serie = null;
+                    string uniqueInstanceName = "";
+                   
+                    // if the unique instance name is empty,
+                    //  set the unique instance name to "Uninstanced" instead of empty string "".
+                    if (sample.UniqueInstanceName.Length == 0)
                     {
-                        serie.Points.Clear();
+                        uniqueInstanceName = "Uninstanced";
                     }
-                    DataChart.Series.Clear();
-
-                    for (int i = 0; i < samples.Count; i++)
+                    else
                     {
-                        PerformanceDataSample sample = samples[i];
+                        uniqueInstanceName = sample.UniqueInstanceName;
+                    }
 
-                        /* If the process object is selected and the Id counter is selected,
-                         * do not process any ID Process sample to prevent double
-                         * ID values.
-                         */
-                        if (PerfObject.Name == "Process" && PerfObject.Counters.Count > 1)
-                        {
-                            if (sample.CounterName == "ID Process")
-                                continue;
-                        }
+                    serie = DataChart.Series.FindByName(uniqueInstanceName);
+                    if (serie == null)
+                    {
+                        serie = new Series(uniqueInstanceName);
+                        serie.XValueType = ChartValueType.DateTime;
+                        DataChart.Series.Add(serie);
+                    }
 
-                        // get values to fill in the results list view 
-                        ListViewItem item = new ListViewItem(sample.CollectionTime.ToString());
-                        item.SubItems.Add(sample.UniqueInstanceName);
-                        item.SubItems.Add(sample.Value);
-                        lvValues.Items.Add(item);
-
-                        // get values to fill in the chart
-                        Series serie = null;
-                        string uniqueInstanceName = "";
-                       
-                        // if the unique instance name is empty,
-                        //  set the unique instance name to "Uninstanced" instead of empty string "".
-                        if (sample.UniqueInstanceName.Length == 0)
-                        {
-                            uniqueInstanceName = "Uninstanced";
-                        }
-                        else
-                        {
-                            uniqueInstanceName = sample.UniqueInstanceName;
-                        }
-
-                        serie = DataChart.Series.FindByName(uniqueInstanceName);
-                        if (serie == null)
-                        {
-                            serie = new Series(uniqueInstanceName);
-                            serie.XValueType = ChartValueType.DateTime;
-                            DataChart.Series.Add(serie);
-                        }
-
-                        if (cbChartType.SelectedItem == null)
-                        {
-                            serie.ChartType = SeriesChartType.Column;
-                        }
-                        else
-                        {
-                            serie.ChartType = GetSeriesChartType(cbChartType.SelectedItem.ToString());
-                        }
+                    if (cbChartType.SelectedItem == null)
+                    {
+                        serie.ChartType = SeriesChartType.Column;
+                    }
+                    else
+                    {
+                        serie.ChartType = GetSeriesChartType(cbChartType.SelectedItem.ToString());
+                    }
 
 
-                        if (serie != null && serie.Points != null)
+                    if (serie != null && serie.Points != null)
+                    {
+                        int pointIndex = serie.Points.AddXY(sample.CollectionTime, sample.DValue);
+                        if (pointIndex >= 0)
                         {
-                            int pointIndex = serie.Points.AddXY(sample.CollectionTime, sample.DValue);
-                            if (pointIndex >= 0)
-                            {
-                                System.Windows.Forms.DataVisualization.Charting.DataPoint dataPoint = serie.Points[pointIndex];
-                                dataPoint["TTlabel"] = sample.CollectionTime.ToShortTimeString();
-                            }
+                            System.Windows.Forms.DataVisualization.Charting.DataPoint dataPoint = serie.Points[pointIndex];
+                            dataPoint["TTlabel"] = sample.CollectionTime.ToShortTimeString();
                         }
                     }
-                    if (lvValues.Items.Count == 0)
-                    {
-                        MessageBox.Show("No data was found for the specified time period.", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                    }
+                }
+                if (lvValues.Items.Count == 0)
+                {
+                    MessageBox.Show("No data was found for the specified time period.", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
             }
             catch (Exception x)
@@ -379,7 +379,7 @@ namespace RALMEDEX.Common.DataAccess.Services.Example
                         break;
                     default:
                         MessageBox.Show("Select counter filter type when the use counter checkbox is checked.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        break;
+                        return;
                 }
 
                 double Value = 0;
@@ -452,7 +452,7 @@ namespace RALMEDEX.Common.DataAccess.Services.Example
             FilterDialog fd = new FilterDialog();
             fd.instanceFilter = this.instanceFilter;
 
-            fd.CounterName = lbCounters.SelectedItem as string;
+            fd.CounterName = lbCounters.SelectedItem == null ? null : lbCounters.SelectedItem.ToString();
             PerformanceObject Object = lbCollectedObjects.SelectedItem as PerformanceObject;
             if (Object != null)
             {
@@ -534,8 +534,9 @@ namespace RALMEDEX.Common.DataAccess.Services.Example
                     cbMachine.SelectedIndex = 0;
                 }
             }
-            catch (Exception)
+            catch (Exception x)
             {
+                MessageBox.Show("Could not get the machines.\r\n\r\n" + x.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }          
         }
 
