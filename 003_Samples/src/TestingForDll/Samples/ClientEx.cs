@@ -710,11 +710,11 @@ namespace RALMEDEX.Common.DataAccess.Services.Example
                     {
                         Console.WriteLine(ex.Message);
                     }
+                    lbCounters.Items.Clear();
                     if ( null == Instances )
                         MessageBox.Show("Could not get counter names of the object " + ObjectName);
                     else
                     {
-                        lbCounters.Items.Clear();
                         for (int i = 0; i < Instances.Length; i++)
                             lbCounters.Items.Add( Instances[i] );
                     }
@@ -767,6 +767,7 @@ namespace RALMEDEX.Common.DataAccess.Services.Example
                     catch (Exception ex)
                     { 
                         MessageBox.Show("Specify an integer number for the refresh duration.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        return;
                     }
                     EndTime.Value   = DateTime.Now;
                     StartTime.Value = EndTime.Value - new TimeSpan(0,Minutes,0);
@@ -801,7 +802,7 @@ namespace RALMEDEX.Common.DataAccess.Services.Example
                             break;
                         default:
                             MessageBox.Show("Select counter filter type when the use counter checkbox is checked.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                            break;
+                            return;
                     }
 
                     double dv = 0;
