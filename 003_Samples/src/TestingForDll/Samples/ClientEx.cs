@@ -854,53 +854,53 @@ namespace RALMEDEX.Common.DataAccess.Services.Example
                             }
                         }
                     }
-                    if ( collectionValues.Count > 0 )
-                    {
-                        DataChart.Titles.Add( objectName + '/' + counterName + " on " + machineName );
-                        DataChart.Titles.Add("From " + StartTime.Value + " to " + EndTime.Value );
-                    }
-                    foreach (DataVisualization.Charting.Series series in DataChart.Series)
-                        series.Points.Clear();
-                    DataChart.Series.Clear();
-                    // Add the Samples to the List/Chart..
-                    for (int i = 0; i < collectionValues.Count; ++i)
-                    {
-                        PerformanceDataSample Sample = (collectionValues[i] as PerformanceDataSample);
-                        // Add List Items..
-                        ListViewItem itemObject = new ListViewItem(Sample.CollectionTime.ToString() );
-                        itemObject.SubItems.Add(Sample.InstanceName);
-                        itemObject.SubItems.Add(Sample.Value.ToString());
-                        lvValues.Items.Add(itemObject);
-                        // Add Chart Items..
-                        DataVisualization.Charting.Series series = null;
-                        String InstanceName = "";
-                        if ( 0 == Sample.InstanceName.Length )
-                            InstanceName = "Uninstanced";
-                        else
-                            InstanceName = Sample.InstanceName;
-                        series = DataChart.Series.FindByName( InstanceName );
-                        if ( null == series )
-                        {
-                            series = new DataVisualization.Charting.Series(InstanceName);
-                            DataChart.Series.Add( series );
-                        }
-                        if ( cbChartType.SelectedItem == null )
-                        {
-                            series.ChartType = DataVisualization.Charting.SeriesChartType.Column;
-                        }
-                        else
-                        {
-                            series.ChartType = GetSeriesChartType( cbChartType.SelectedItem.ToString() );
-                        }
-                        if ( (null != series) && (null != series.Points) )
-                        {
-                            string sInstanceName = Sample.CollectionTime.ToShortDateString() + " " + Sample.CollectionTime.ToShortTimeString();
-                            series.Points.AddXY( sInstanceName, Sample.DValue );
-                        }
-                    }
-                    if ( 0 == lvValues.Items.Count )
-                        MessageBox.Show("No data was found for the specified time period.", "Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
+                if ( collectionValues.Count > 0 )
+                {
+                    DataChart.Titles.Add( objectName + '/' + counterName + " on " + machineName );
+                    DataChart.Titles.Add("From " + StartTime.Value + " to " + EndTime.Value );
+                }
+                foreach (DataVisualization.Charting.Series series in DataChart.Series)
+                    series.Points.Clear();
+                DataChart.Series.Clear();
+                // Add the Samples to the List/Chart..
+                for (int i = 0; i < collectionValues.Count; ++i)
+                {
+                    PerformanceDataSample Sample = (collectionValues[i] as PerformanceDataSample);
+                    // Add List Items..
+                    ListViewItem itemObject = new ListViewItem(Sample.CollectionTime.ToString() );
+                    itemObject.SubItems.Add(Sample.InstanceName);
+                    itemObject.SubItems.Add(Sample.Value.ToString());
+                    lvValues.Items.Add(itemObject);
+                    // Add Chart Items..
+                    DataVisualization.Charting.Series series = null;
+                    String InstanceName = "";
+                    if ( 0 == Sample.InstanceName.Length )
+                        InstanceName = "Uninstanced";
+                    else
+                        InstanceName = Sample.InstanceName;
+                    series = DataChart.Series.FindByName( InstanceName );
+                    if ( null == series )
+                    {
+                        series = new DataVisualization.Charting.Series(InstanceName);
+                        DataChart.Series.Add( series );
+                    }
+                    if ( cbChartType.SelectedItem == null )
+                    {
+                        series.ChartType = DataVisualization.Charting.SeriesChartType.Column;
+                    }
+                    else
+                    {
+                        series.ChartType = GetSeriesChartType( cbChartType.SelectedItem.ToString() );
+                    }
+                    if ( (null != series) && (null != series.Points) )
+                    {
+                        string sInstanceName = Sample.CollectionTime.ToShortDateString() + " " + Sample.CollectionTime.ToShortTimeString();
+                        series.Points.AddXY( sInstanceName, Sample.DValue );
+                    }
+                }
+                if ( 0 == lvValues.Items.Count )
+                    MessageBox.Show("No data was found for the specified time period.", "Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
             catch (Exception ex)
             {
