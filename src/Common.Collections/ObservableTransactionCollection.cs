@@ -47,8 +47,7 @@ namespace RALMEDEX.Common.Collections
 
         protected override void SetItem(int index, T item)
         {
-            bool isObservable = this[index] is ObservableDomain;
-            if (isObservable)
+            if (this[index] is ObservableDomain)
                 ((ObservableDomain)(object)this[index]).PropertyChanged -= CollectionItemPropertyChanged;
             base.SetItem(index, item);
             if (item is ObservableDomain)

@@ -27,8 +27,7 @@ namespace RALMEDEX.Common.DataAccess.Services
             }
         	
             // * add the counters
-            string tempCounterSelectionSQL = PerformanceDataServiceSQLHelper.buildCounterSelectionSQL(MachineName, po);
-            queryStr += tempCounterSelectionSQL;
+            queryStr += PerformanceDataServiceSQLHelper.buildCounterSelectionSQL(MachineName, po);
 
             // * handle the join to filter select join
             appendSelectJoinToFilterSQL(DataRequest, po, ref queryStr);

@@ -21,8 +21,7 @@ namespace RALMEDEX.Common.PerformanceData
     {
         public bool Equals(PerformanceCounter x, PerformanceCounter y)
         {
-            bool result = x.Equals(y);
-            return result;
+            return x.Equals(y);
         }
 
         public int GetHashCode(PerformanceCounter obj)

@@ -51,13 +51,13 @@ namespace RALMEDEX.Common.PerformanceData
                     result.ObjectData[i] = new PerformanceObjectData[numSamples];
                     // Populate the object arrays for each object, with each object's samples assembled together into the
                     // PerformanceObjectData for that object
-                    var x = objectDataSorted.GetEnumerator(); ;
+                    var enumerator = objectDataSorted.GetEnumerator();
                     int sampleIndex = 0;
-                    while (x.MoveNext())
+                    while (enumerator.MoveNext())
                     {
-                        PerformanceObjectData y = x.Current as PerformanceObjectData;
-                        result.ObjectData[i][sampleIndex] = y;
-                        y.CreatedJaggedArrays();
+                        PerformanceObjectData data = enumerator.Current;
+                        result.ObjectData[i][sampleIndex] = data;
+                        data.CreateJaggedArrays();
                         sampleIndex++;
                     }
                 }

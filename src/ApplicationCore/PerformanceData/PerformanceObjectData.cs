@@ -48,7 +48,7 @@ namespace RALMEDEX.Common.PerformanceData
             return (p.Name == _Name && p.CollectionTime == _CollectionTime);
         }
 
-        public void CreatedJaggedArrays()
+        public void CreateJaggedArrays()
         {
             // Create jagged arrays with one inner array per instance
             int numInstances = this.PerformanceObjectSamples.Count;

@@ -62,7 +62,6 @@ namespace RALMEDEX.Common.PerformanceData
                     result = "Target_Server_Memory__KB_";
                 else
                 {
-                    result = Text;
                     StringBuilder newText = new StringBuilder(Text, Text.Length * 2);
                     foreach (string s in transformsToSQL.Keys)
                     {
@@ -81,12 +80,10 @@ namespace RALMEDEX.Common.PerformanceData
 
         public static string TransformFromSQLCompliant(string Text)
         {
-            string result = Text;
             StringBuilder s = new StringBuilder(Text, Text.Length * 2);
             foreach (string k in transformsFromSQL.Keys)
                 s.Replace(k, transformsFromSQL[k]);
-            result = s.ToString();
-            return result;
+            return s.ToString();
         }
     }
 }
