@@ -624,14 +624,14 @@ namespace RALMEDEX.Common.DataAccess.Services.Example
                 {
                     tbMachineName.Text = machineName;
 
-                    string[] Instances = null;
+                    string[] objectNames = null;
                     try
                     {
-                        string connectionString = BuildConnectionString(DB_SERVER_NAME, DB_INSTANCE_NAME, "", "" );
+                        string connectionString = BuildConnectionString(DB_SERVER_NAME, DB_CATALOG_NAME, "", "" );
                         PerformanceDataService svc = new PerformanceDataService(connectionString);
                         Machine machine = new Machine();
                         machine.MachineName = machineName;
-                        Instances = new List<PerformanceObject>(svc.GetCollectionObjects(machine)).ConvertAll(o => o.Name).ToArray();
+                        objectNames = new List<PerformanceObject>(svc.GetCollectionObjects(machine)).ConvertAll(o => o.Name).ToArray();
                     }
                     catch (Exception ex)
                     {
@@ -640,11 +640,11 @@ namespace RALMEDEX.Common.DataAccess.Services.Example
                     }
 
                     lbCollectedObjects.Items.Clear();
-                    if ( null == Instances )
+                    if ( null == objectNames )
                         MessageBox.Show("Could not get the collection object from the machine " + machineName + ".", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     else
-                    for (int i = 0; i < Instances.Length; i++)
-                        lbCollectedObjects.Items.Add( Instances[i] );
+                    for (int i = 0; i < objectNames.Length; i++)
+                        lbCollectedObjects.Items.Add( objectNames[i] );
                 }
             }
         }
@@ -659,14 +659,14 @@ namespace RALMEDEX.Common.DataAccess.Services.Example
             
             // Load up chart types..
             string[] Names   = Enum.GetNames(typeof( DataVisualization.Charting.SeriesChartType ));
-            Array    Objects = Enum.GetValues(typeof( DataVisualization.Charting.SeriesChartType ));
+            Array    Values  = Enum.GetValues(typeof( DataVisualization.Charting.SeriesChartType ));
             for (int i = 0; i <= (Names.Length-1); i++)
             {
-                if ( (DataVisualization.Charting.SeriesChartType.Area        == (DataVisualization.Charting.SeriesChartType)Objects.GetValue(i)) || 
-                     (DataVisualization.Charting.SeriesChartType.Line        == (DataVisualization.Charting.SeriesChartType)Objects.GetValue(i)) || 
-                     (DataVisualization.Charting.SeriesChartType.Column      == (DataVisualization.Charting.SeriesChartType)Objects.GetValue(i)) || 
-                     (DataVisualization.Charting.SeriesChartType.StackedColumn== (DataVisualization.Charting.SeriesChartType)Objects.GetValue(i))  )
-                    cbChartType.Items.Add( Names[i].ToString() );
+                if ( (DataVisualization.Charting.SeriesChartType.Area        == (DataVisualization.Charting.SeriesChartType)Values.GetValue(i)) || 
+                     (DataVisualization.Charting.SeriesChartType.Line        == (DataVisualization.Charting.SeriesChartType)Values.GetValue(i)) || 
+                     (DataVisualization.Charting.SeriesChartType.Column      == (DataVisualization.Charting.SeriesChartType)Values.GetValue(i)) || 
+                     (DataVisualization.Charting.SeriesChartType.StackedColumn== (DataVisualization.Charting.SeriesChartType)Values.GetValue(i))  )
+                    cbChartType.Items.Add( Names[i] );
             }
             cbChartType.SelectedIndex      = 0;
             cbRefreshDuration.SelectedIndex= 0;
@@ -677,11 +677,11 @@ namespace RALMEDEX.Common.DataAccess.Services.Example
         public DataVisualization.Charting.SeriesChartType GetSeriesChartType( string Name )
         {
             string[] Names   = Enum.GetNames(typeof( DataVisualization.Charting.SeriesChartType ));
-            Array    Objects = Enum.GetValues(typeof( DataVisualization.Charting.SeriesChartType ));
+            Array    Values  = Enum.GetValues(typeof( DataVisualization.Charting.SeriesChartType ));
             for (int i = 0; i <= (Names.Length-1); i++)
             {
                 if ( Names[i] == Name )
-                    return (DataVisualization.Charting.SeriesChartType)Objects.GetValue(i);
+                    return (DataVisualization.Charting.SeriesChartType)Values.GetValue(i);
             }
             return DataVisualization.Charting.SeriesChartType.Column;
         }
@@ -699,24 +699,24 @@ namespace RALMEDEX.Common.DataAccess.Services.Example
                 string ObjectName = lbCollectedObjects.SelectedItem as string;
                 if ( (null != ObjectName) && (ObjectName.Length > 0) )
                 {
-                    string[] Instances = null;
+                    string[] counterNames = null;
                     try
                     {
-                        string connectionString = BuildConnectionString(DB_SERVER_NAME, DB_INSTANCE_NAME, "", "" );
+                        string connectionString = BuildConnectionString(DB_SERVER_NAME, DB_CATALOG_NAME, "", "" );
                         PerformanceDataService svc = new PerformanceDataService(connectionString);
-                        Instances = new List<PerformanceCounter>(svc.GetCounters(machineName, new PerformanceObject(ObjectName))).ConvertAll(c => c.Name).ToArray();
+                        counterNames = new List<PerformanceCounter>(svc.GetCounters(machineName, new PerformanceObject(ObjectName))).ConvertAll(c => c.Name).ToArray();
                     }
                     catch (Exception ex)
                     {
                         Console.WriteLine(ex.Message);
                     }
                     lbCounters.Items.Clear();
-                    if ( null == Instances )
+                    if ( null == counterNames )
                         MessageBox.Show("Could not get counter names of the object " + ObjectName);
                     else
                     {
-                        for (int i = 0; i < Instances.Length; i++)
-                            lbCounters.Items.Add( Instances[i] );
+                        for (int i = 0; i < counterNames.Length; i++)
+                            lbCounters.Items.Add( counterNames[i] );
                     }
                 }
             }
@@ -764,7 +764,7 @@ namespace RALMEDEX.Common.DataAccess.Services.Example
                     {
                         Minutes = int.Parse( cbRefreshDuration.Text );
                     }
-                    catch (Exception ex)
+                    catch (Exception)
                     { 
                         MessageBox.Show("Specify an integer number for the refresh duration.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         return;
@@ -826,7 +826,7 @@ namespace RALMEDEX.Common.DataAccess.Services.Example
                 DataChart.Titles.Clear();
 
                 // Query Data..
-                string connectionString = BuildConnectionString("dbhost.example\\NTSMFPDB", "PDB", "", "" );
+                string connectionString = BuildConnectionString(DB_SERVER_NAME, DB_CATALOG_NAME, "", "" );
                 PerformanceDataService svcData = new PerformanceDataService(connectionString);
                 List<RALMEDEX.Common.PerformanceData.PerformanceData> values = svcData.GetPerformanceData(req);
                 if ((values != null) && (values.Count > 0))
@@ -870,7 +870,7 @@ namespace RALMEDEX.Common.DataAccess.Services.Example
                     // Add List Items..
                     ListViewItem itemObject = new ListViewItem(Sample.CollectionTime.ToString() );
                     itemObject.SubItems.Add(Sample.InstanceName);
-                    itemObject.SubItems.Add(Sample.Value.ToString());
+                    itemObject.SubItems.Add(Sample.Value);
                     lvValues.Items.Add(itemObject);
                     // Add Chart Items..
                     DataVisualization.Charting.Series series = null;
@@ -895,8 +895,8 @@ namespace RALMEDEX.Common.DataAccess.Services.Example
                     }
                     if ( (null != series) && (null != series.Points) )
                     {
-                        string sInstanceName = Sample.CollectionTime.ToShortDateString() + " " + Sample.CollectionTime.ToShortTimeString();
-                        series.Points.AddXY( sInstanceName, Sample.DValue );
+                        string timeLabel = Sample.CollectionTime.ToShortDateString() + " " + Sample.CollectionTime.ToShortTimeString();
+                        series.Points.AddXY( timeLabel, Sample.DValue );
                     }
                 }
                 if ( 0 == lvValues.Items.Count )
@@ -910,7 +910,7 @@ namespace RALMEDEX.Common.DataAccess.Services.Example
         }
 
         private static string DB_SERVER_NAME = "dbhost.example\\NTSMFPDB";
-        private static string DB_INSTANCE_NAME = "PDB";
+        private static string DB_CATALOG_NAME = "PDB";
         private string BuildConnectionString(string Server, string Name, string User, string Pass)
         {
             StringBuilder connectionBuilder = new StringBuilder();
@@ -927,8 +927,7 @@ namespace RALMEDEX.Common.DataAccess.Services.Example
             }
             connectionBuilder.Append(";");
 
-            string connectionString = connectionBuilder.ToString();
-            return connectionString;
+            return connectionBuilder.ToString();
         }
 
         private void btnRefresh_Click(object sender, System.EventArgs e)
