@@ -69,9 +69,7 @@ namespace RALMEDEX.Common.DataAccess.Services.Example
 
         private void ClientExForm_Load(object sender, EventArgs e)
         {
-            string ConnectionString = Properties.Settings.Default.ConnectionString;
-
-            service = new PerformanceDataService(ConnectionString);
+            service = new PerformanceDataService(Properties.Settings.Default.ConnectionString);
             EndTime.Value = DateTime.Now;
             StartTime.Value = DateTime.Now - new TimeSpan(0, 30, 0); 
             StartTime.BringToFront();
@@ -84,7 +82,7 @@ namespace RALMEDEX.Common.DataAccess.Services.Example
             {
                 if (SeriesChartType.Area == (SeriesChartType)eValues.GetValue(i) || SeriesChartType.Line == (SeriesChartType)eValues.GetValue(i) || SeriesChartType.Column == (SeriesChartType)eValues.GetValue(i) || SeriesChartType.StackedColumn == (SeriesChartType)eValues.GetValue(i))
                 {
-                    cbChartType.Items.Add(enames[i].ToString());
+                    cbChartType.Items.Add(enames[i]);
                 }
             }
 
