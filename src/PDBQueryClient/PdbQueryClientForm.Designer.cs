@@ -569,7 +569,7 @@ namespace RALMEDEX.Common.DataAccess.Services.Example
             this.Name = "PdbQueryClientForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "PDB Query Client";
-            this.Load += new System.EventHandler(this.ClientExForm_Load);
+            this.Load += new System.EventHandler(this.PdbQueryClientForm_Load);
             this.tabDataControl.ResumeLayout(false);
             this.tabChartPage.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.DataChart)).EndInit();

@@ -67,7 +67,7 @@ namespace RALMEDEX.Common.DataAccess.Services.Example
             }
         }
 
-        private void ClientExForm_Load(object sender, EventArgs e)
+        private void PdbQueryClientForm_Load(object sender, EventArgs e)
         {
             service = new PerformanceDataService(Properties.Settings.Default.ConnectionString);
             EndTime.Value = DateTime.Now;
