@@ -220,16 +220,6 @@ namespace RALMEDEX.Common.DataAccess.Services.Example
                 {
                     PerformanceDataSample sample = samples[i];
 
-                    /* If the process object is selected and the Id counter is selected,
-                     * do not process any ID Process sample to prevent double
-                     * ID values.
-                     */
-                    if (PerfObject.Name == "Process" && PerfObject.Counters.Count > 1)
-                    {
-                        if (sample.CounterName == "ID Process")
-                            continue;
-                    }
-
                     // get values to fill in the results list view 
                     ListViewItem item = new ListViewItem(sample.CollectionTime.ToString());
                     item.SubItems.Add(sample.UniqueInstanceName);
